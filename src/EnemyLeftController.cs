@@ -58,7 +58,7 @@ public class EnemyLeftController : MonoBehaviour {
         }
     }
     public void SaveMe() {
-
+        PlayGame();
     }
 
 
