@@ -50,6 +50,6 @@ static void Show() {
     Console.WriteLine("  texts: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Text>().Select(t => t.gameObject.name + " \"" + t.text + "\"")));
     Console.WriteLine("  sounds: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<AudioSource>().SelectMany(s => s.sounding.Select(c => s.gameObject.name + " " + c.name))));
     Console.WriteLine("  animations: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Animation>().SelectMany(a => a.Cast<AnimationState>().Where(s => s.enabled).Select(s => a.gameObject.name + " " + s.name + " x" + s.speed))));
-    Console.WriteLine("  animators: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Animator>().Select(a => a.gameObject.name + " " + a).Where(s => s.Contains(' ') && !s.EndsWith(' '))));
+    Console.WriteLine("  animators: " + string.Join(", ", UnityEngine.Object.FindObjectsOfType<Animator>().Where(a => a.ToString() != "").Select(a => a.gameObject.name + " " + a)));
     Console.WriteLine("  timeScale: " + Time.timeScale);
 }

@@ -159,7 +159,7 @@ public class GameTests {
     [InlineData(1, 3, true)]
     [InlineData(1, 0, false)]
     [InlineData(2, 3, false)]
-    public void ACrashOffersARevIveOnlyForType1WithGems(int typeOver, int gems, bool offered) {
+    public void ACrashOffersAReviveOnlyForType1WithGems(int typeOver, int gems, bool offered) {
         StartRun();
         Engine.Run(1f);
         Data._GemAll = gems;
