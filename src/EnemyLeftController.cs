@@ -99,6 +99,7 @@ public class EnemyLeftController : MonoBehaviour {
     public void Reset() {
         // The start panel stays hidden during the intro and reappears 13 seconds later.
         ui.HidePanelStart();
+        _isPlayGame = false;
         _isFlyStart = true;
         _isFlapping = true;
         EnemyCenterController _EnemyCenterController = EnemyCenterController.instance;

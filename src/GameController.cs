@@ -295,11 +295,13 @@ public class GameController : MonoBehaviour {
 		}
 	}
 	public void ViewAds(){
-		// The revive is granted right after Show is called, without waiting for the ad result. If
-		// no ad is ready, the SDK is initialised again and nothing else happens.
+		// The revive is granted only once the ad has been watched to the end. If no ad is ready,
+		// the SDK is initialised again and nothing else happens.
 		if (Advertisement.IsReady ()) {
-			Advertisement.Show ();
-			SaveLife ();
+			Advertisement.Show (null, new ShowOptions { resultCallback = result => {
+				if (result == ShowResult.Finished)
+					SaveLife ();
+			} });
 		} else {
 			Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 		}

@@ -38,6 +38,7 @@ public class SoundEnemyController : MonoBehaviour {
             audioOther.volume = 0.5f;
         } else {
             audio.Stop();
+            audioOther.Stop();
         }
     }
 
@@ -67,6 +68,7 @@ public class SoundEnemyController : MonoBehaviour {
 
     public void Stop() {
         audio.Stop();
+        audioOther.Stop();
     }
 
     public void Pause(bool _isShow) {

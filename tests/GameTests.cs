@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -196,8 +197,13 @@ public class GameTests {
     }
 
     [Fact]
-    public void ReviveByAdTakesNoGemsAndWithoutAnAdOnlyInitialises() {
+    public void ReviveByAdNeedsTheAdWatchedTakesNoGemsAndWithoutAnAdOnlyInitialises() {
         Crash(1, 1);
+        Advertisement._Result = ShowResult.Skipped;
+        GameController.instance.ViewAds();
+        Advertisement._Result = ShowResult.Finished;
+        Assert.True(UIManager.instance._PanelSaveMe.activeSelf && !Playing("EnemyLeft", "Pursuit3", 0.8f));
+        GameController.instance.ViewAds();
         string log = Log(() => GameController.instance.ViewAds());
         Assert.Contains("Advertisement shown", log);
         Assert.False(UIManager.instance._PanelSaveMe.activeSelf);
@@ -209,7 +215,7 @@ public class GameTests {
         Engine.Run(2.1f);
         Assert.DoesNotContain("Advertisement shown", Log(() => GameController.instance.ViewAds()));
         Assert.True(UIManager.instance._PanelSaveMe.activeSelf);
-        Assert.True(UnityEngine.Advertisements.Advertisement.IsReady());
+        Assert.True(Advertisement.IsReady());
     }
 
     [Fact]
