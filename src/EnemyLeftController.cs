@@ -102,10 +102,8 @@ public class EnemyLeftController : MonoBehaviour {
         _isPlayGame = false;
         _isFlyStart = true;
         _isFlapping = true;
-        EnemyCenterController _EnemyCenterController = EnemyCenterController.instance;
-        _EnemyCenterController.StartGame();
-        EnemyRightController _EnemyRightController = EnemyRightController.instance;
-        _EnemyRightController.StartGame();
+        EnemyCenterController.instance.StartGame();
+        EnemyRightController.instance.StartGame();
         CameraPathAnimator _CameraPathAnimator = _CameraPath.GetComponent<CameraPathAnimator>();
         _CameraPathAnimator.Stop();
         _CameraPathAnimator.Play();

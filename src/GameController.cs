@@ -183,10 +183,9 @@ public class GameController : MonoBehaviour {
 			_PanelMainController = PanelMainController.instance;
 		_PanelMainController.LoadPowerIcon ();
 		_PanelMainController.ShowCoin (0);
-		PanelSaveMeController _PanelSaveMeController = PanelSaveMeController.instance;
 		// The first revive in each run costs one gem; SaveMe doubles the price after each paid
 		// revive.
-		_PanelSaveMeController._GemNumSaveMeCurrent = 1;
+		PanelSaveMeController.instance._GemNumSaveMeCurrent = 1;
 
 		Anim.instance.PlayAnim ();
 		if (PlayerControler.instance.IsIdleState == true) {
@@ -351,8 +350,7 @@ public class GameController : MonoBehaviour {
     GoogleMobileAdsDemoScript.instance.RequestInterstitial();
 
 		if (typeOver == 1) {
-			CameraShake _CameraShake = CameraShake.instance;
-			_CameraShake.DoShake ();
+			CameraShake.instance.DoShake ();
 		}
 		StartCoroutine(waitShowSaveMe(typeOver));
   }
