@@ -34,29 +34,29 @@ public class TestControler : MonoBehaviour {
     }
 
     public void btnRun() {
-        _Animation.GetComponent<Animation>().Play("run");
+        _Animation.Play("run");
     }
 
     public void btnIdle() {
-        _Animation.GetComponent<Animation>().Play("Idle_1");
+        _Animation.Play("Idle_1");
         _Animation.PlayQueued("Idle_2");  //将动画缓存，准备在 “Idle_1” 动画播放完毕之后进行播放
     }
 
     public void btnJump() {
-        _Animation.GetComponent<Animation>().Play("jump");
+        _Animation.Play("jump");
     }
 
     public void btnLeft() {
-        _Animation.GetComponent<Animation>().Play("left");
+        _Animation.Play("left");
     }
 
     public void btnRight() {
-        _Animation.GetComponent<Animation>().Play("right");
+        _Animation.Play("right");
     }
 
     public void btnCrossFaceRight() {
         // Blends into right over 0.5 seconds instead of cutting straight to it.
-        _Animation.GetComponent<Animation>().CrossFade("right", 0.5f);
+        _Animation.CrossFade("right", 0.5f);
     }
 
 
@@ -64,7 +64,7 @@ public class TestControler : MonoBehaviour {
         // Rewinding first makes jump restart from its first frame, even when it is already
         // playing.
         _Animation.Rewind("jump");
-        _Animation.GetComponent<Animation>().CrossFade("jump", 0.1f);
+        _Animation.CrossFade("jump", 0.1f);
     }
 
     private void OnBecameInvisible() {
